@@ -613,7 +613,8 @@ namespace Heart_Crush
                                     five = true;
                                 }
                                 // The flag is reset once the bonus is placed, so the remaining
-                                // cells of the run are plainly cleared.
+                                // cells of the run are plainly cleared, and after the run, so a
+                                // bonus that found no cell in it is not placed in a later line.
                                 for (int k = j; k < counter; k++)//הוספת בונוס אם יש צורך במיקום שהוגרל + מחיקת שאר המיקומים בהם יש סימנים מתאימים
                                 {
                                     if (four)
@@ -639,6 +640,7 @@ namespace Heart_Crush
                                     else
                                         matrix[i, k] = 0;
                                 }
+                                four = five = false;
                                 check = true;
                             }
                         }
@@ -715,6 +717,7 @@ namespace Heart_Crush
                                     else
                                         matrix[k, j] = 0;
                                 }
+                                four = five = false;
                                 check = true;
                             }
                         }

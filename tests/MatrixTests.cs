@@ -37,6 +37,18 @@ namespace Heart_Crush.Tests
         }
 
         [Fact]
+        public void LongLineOffTheClickedCellLeavesNoBonusForTheNextLine()
+        {
+            // A row of four in columns 1-4, clicked at column 6, and later a row of three
+            // through column 6.
+            Matrix board = Arrange.Board((19, 3), (20, 3), (21, 3), (22, 3), (50, 4), (51, 4), (52, 4));
+            Assert.True(board.MatrixCheck(24, true));
+            Assert.Equal(7, board.Score);
+            foreach (int i in new[] { 19, 20, 21, 22, 50, 51, 52 })
+                Assert.Equal(0, board.GetValueByIndex(i));
+        }
+
+        [Fact]
         public void ZeroRemoverLetsTilesFallInOrderAndFillsEveryGap()
         {
             // Column 0 from the top: 10, 0, 9, 0, then the checkerboard.
