@@ -555,9 +555,9 @@ namespace Heart_Crush
 
             int counter;
             // Row and column of clickedIndex, used to place the bonus when firstTime is true.
-            int rowTime = clickedIndex / matrix.GetLength(0);
-            int colTime = clickedIndex % matrix.GetLength(1);
-            int newIndex = -1;
+            int clickedRow = clickedIndex / matrix.GetLength(0);
+            int clickedCol = clickedIndex % matrix.GetLength(1);
+            int bonusPosition = -1;
             for (int i = 0; i < matrix.GetLength(0); i++)
             {
                 for (int j = 0; j < matrix.GetLength(1); j++)
@@ -588,13 +588,13 @@ namespace Heart_Crush
                                         // Next(1, 4) gives offset 1 to 3, so the 10 lands on one
                                         // of the last three cells of the run; with j = 2 it goes
                                         // to column 3, 4 or 5.
-                                        newIndex = j + rndspecial.Next(1, 4);//הגרלת מיקום בונוס בתוך הריכוז
+                                        bonusPosition = j + rndspecial.Next(1, 4);//הגרלת מיקום בונוס בתוך הריכוז
                                     }
                                     else
                                     {
                                         // The bonus goes in the clicked column; if that column
                                         // lies outside the run, no cell of the run receives it.
-                                        newIndex = colTime;
+                                        bonusPosition = clickedCol;
                                     }
                                     four = true;
                                 }
@@ -604,11 +604,11 @@ namespace Heart_Crush
                                     {
                                         Random rndspecial = new Random();
                                         // Offset 1 to 4: any cell of the five except the first.
-                                        newIndex = j + rndspecial.Next(1, 5);//הגרלת מיקום בונוס בתוך הריכוז
+                                        bonusPosition = j + rndspecial.Next(1, 5);//הגרלת מיקום בונוס בתוך הריכוז
                                     }
                                     else
                                     {
-                                        newIndex = colTime;
+                                        bonusPosition = clickedCol;
                                     }
                                     five = true;
                                 }
@@ -619,7 +619,7 @@ namespace Heart_Crush
                                 {
                                     if (four)
                                     {
-                                        if (k == newIndex)
+                                        if (k == bonusPosition)
                                         {
                                             matrix[i, k] = 10;
                                             four = false;
@@ -629,7 +629,7 @@ namespace Heart_Crush
                                     }
                                     else if (five)
                                     {
-                                        if (k == newIndex)
+                                        if (k == bonusPosition)
                                         {
                                             matrix[i, k] = 11;
                                             five = false;
@@ -670,12 +670,12 @@ namespace Heart_Crush
                                         Random rndspecial = new Random();
                                         // Same offsets as the horizontal case, counted down from
                                         // row i.
-                                        newIndex = i + rndspecial.Next(1, 4);//הגרלת מיקום בונוס בתוך הריכוז
+                                        bonusPosition = i + rndspecial.Next(1, 4);//הגרלת מיקום בונוס בתוך הריכוז
                                     }
                                     else
                                     {
                                         // The bonus goes in the clicked row.
-                                        newIndex = rowTime;
+                                        bonusPosition = clickedRow;
                                     }
                                     four = true;
                                 }
@@ -684,11 +684,11 @@ namespace Heart_Crush
                                     if (!firstTime)//בדיקה האם אנו בטעינת הלוח הראשונית או לא, כדי לדעת אם הבונוס מוגרל או נובע לפי המיקום בו נלחץ
                                     {
                                         Random rndspecial = new Random();
-                                        newIndex = i + rndspecial.Next(1, 5);//הגרלת מיקום בונוס בתוך הריכוז
+                                        bonusPosition = i + rndspecial.Next(1, 5);//הגרלת מיקום בונוס בתוך הריכוז
                                     }
                                     else
                                     {
-                                        newIndex = rowTime;
+                                        bonusPosition = clickedRow;
                                     }
                                     five = true;
                                 }
@@ -696,7 +696,7 @@ namespace Heart_Crush
                                 {
                                     if (four)
                                     {
-                                        if (k == newIndex)
+                                        if (k == bonusPosition)
                                         {
                                             matrix[k, j] = 10;
                                             four = false;
@@ -706,7 +706,7 @@ namespace Heart_Crush
                                     }
                                     else if (five)
                                     {
-                                        if (k == newIndex)
+                                        if (k == bonusPosition)
                                         {
                                             matrix[k, j] = 11;
                                             five = false;
