@@ -782,9 +782,9 @@ namespace Heart_Crush
         /// </summary>
         public void SwapTiles(int row1, int col1, int row2, int col2)//החלפת מקומות של ערכים מבקשות המשתמש
         {
-            int num = matrix[row1, col1];
+            int temp = matrix[row1, col1];
             matrix[row1, col1] = matrix[row2, col2];
-            matrix[row2, col2] = num;
+            matrix[row2, col2] = temp;
         }
         //שתי הפונקציות הבאות הן לשימוש בריכוזים
         public int GetValueAt(int row, int col)//מחזיר את ערך במיקום בלוח לפי שורה ועמודה
